@@ -41,7 +41,7 @@ public static class Program
 	}
 
 	/// <summary>A water object whose mesh is a row of vertices x = -6 … 6 at rest height 0.</summary>
-	static GameObject Water(string name, Type script)
+	public static GameObject Water(string name, Type script)
 	{
 		GameObject water = new GameObject(name, typeof(MeshFilter), script);
 		water.GetComponent<MeshFilter>().mesh.vertices = Enumerable.Range(-6, 13).Select(x => new Vector3(x, 0, 0)).ToArray();

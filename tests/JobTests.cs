@@ -47,9 +47,7 @@ public class JobTests
 
 	static MeshFilter Water(Type script)
 	{
-		MeshFilter filter = Make<MeshFilter>(script);
-		filter.mesh.vertices = Enumerable.Range(-6, 13).Select(x => new Vector3(x, 0, 0)).ToArray();
-		return filter;
+		return Program.Water(script.Name, script).GetComponent<MeshFilter>();
 	}
 
 	static float Waves(Vector3 rest, float speed, float height, bool original)
