@@ -94,8 +94,7 @@ public class brilho : MonoBehaviour
 				cresce = true;
 			}
 		}
-		// Wraps the local position inside x ∈ [-8, 8]. In y, leaving the top at 8.5 jumps to -8.5,
-		// and dropping below -3 jumps to 3.
+		// Wraps the local position inside x ∈ [-8, 8] and y ∈ [-8.5, 8.5].
 		if (!(transform.localPosition.x <= 8f))
 		{
 			Vector3 localPosition = transform.localPosition;
@@ -114,10 +113,10 @@ public class brilho : MonoBehaviour
 			localPosition.y = -8.5f;
 			transform.localPosition = localPosition;
 		}
-		if (!(transform.localPosition.y >= -3f))
+		if (!(transform.localPosition.y >= -8.5f))
 		{
 			Vector3 localPosition = transform.localPosition;
-			localPosition.y = 3f;
+			localPosition.y = 8.5f;
 			transform.localPosition = localPosition;
 		}
 	}

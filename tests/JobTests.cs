@@ -212,8 +212,7 @@ public class JobTests
 		Assert.Equal(growing, glow.cresce);
 		Run(2, 0.2f);
 		Assert.Equal(!growing, glow.cresce);
-		// Past the top the sprite jumps to -8.5, which is below -3, so the same frame takes it on to 3.
-		foreach ((Vector3 from, Vector3 to) in new[] { (new Vector3(8.5f, 0, 0), new Vector3(-8, 0, 0)), (new Vector3(-9, 0, 0), new Vector3(8, 0, 0)), (new Vector3(0, 8.6f, 0), new Vector3(0, 3, 0)), (new Vector3(0, -3.1f, 0), new Vector3(0, 3, 0)) })
+		foreach ((Vector3 from, Vector3 to) in new[] { (new Vector3(8.5f, 0, 0), new Vector3(-8, 0, 0)), (new Vector3(-9, 0, 0), new Vector3(8, 0, 0)), (new Vector3(0, 8.6f, 0), new Vector3(0, -8.5f, 0)), (new Vector3(0, -8.6f, 0), new Vector3(0, 8.5f, 0)) })
 		{
 			glow.transform.localPosition = from;
 			Run(1, 0.01f);
