@@ -48,9 +48,8 @@ public class Waterr : MonoBehaviour
 		}
 		mesh.vertices = array;
 		mesh.RecalculateNormals();
-		// Destroy takes effect only at the end of the frame, so GetComponent below still finds the
-		// old collider. A new one is added only on a frame where none is attached.
-		Destroy((MeshCollider)GetComponent(typeof(MeshCollider)));
+		// The old collider goes at once, so a new one is added every frame with this frame's shape.
+		DestroyImmediate((MeshCollider)GetComponent(typeof(MeshCollider)));
 		MeshCollider meshCollider = (MeshCollider)GetComponent(typeof(MeshCollider));
 		if (meshCollider == null)
 		{

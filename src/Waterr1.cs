@@ -162,7 +162,7 @@ public class Waterr1 : MonoBehaviour
 		}
 		mesh.vertices = array;
 		mesh.RecalculateNormals();
-		Destroy((MeshCollider)GetComponent(typeof(MeshCollider)));
+		DestroyImmediate((MeshCollider)GetComponent(typeof(MeshCollider)));
 		MeshCollider meshCollider = (MeshCollider)GetComponent(typeof(MeshCollider));
 		if (meshCollider == null)
 		{

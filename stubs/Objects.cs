@@ -28,12 +28,12 @@ public class Object
 		return clone;
 	}
 
-	/// <summary>Takes effect at the end of the frame.</summary>
-	public static void Destroy(Object obj)
+	/// <summary>Takes effect at once.</summary>
+	public static void DestroyImmediate(Object obj)
 	{
 		if (obj != null)
 		{
-			PlayerLoop.destroyed.Add((Component)obj);
+			((Component)obj).gameObject.components.Remove((Component)obj);
 		}
 	}
 

@@ -7,12 +7,11 @@ namespace UnityEngine;
 public static class PlayerLoop
 {
 	public static readonly List<GameObject> scene = new List<GameObject>();
-	internal static readonly List<Component> destroyed = new List<Component>();
 	static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
 
 	/// <summary>
 	/// Runs one frame: Start() once before the first Update() of every script on every active scene
-	/// object, then Update(), then the frame's Destroy calls. The key pressed counts for this frame only.
+	/// object, then Update(). The key pressed counts for this frame only.
 	/// </summary>
 	public static void Frame(float deltaTime)
 	{
@@ -30,11 +29,6 @@ public static class PlayerLoop
 		{
 			script.Call("Update");
 		}
-		foreach (Component component in destroyed)
-		{
-			component.gameObject.components.Remove(component);
-		}
-		destroyed.Clear();
 		Input.keyDown = KeyCode.None;
 	}
 
@@ -42,7 +36,6 @@ public static class PlayerLoop
 	public static void Reset()
 	{
 		scene.Clear();
-		destroyed.Clear();
 		started.Clear();
 		Time.time = 0;
 		Input.acceleration = new Vector3();

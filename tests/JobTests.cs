@@ -228,6 +228,7 @@ public class JobTests
 		MeshFilter filter = Water(typeof(Waterr));
 		Waterr waterr = filter.GetComponent<Waterr>();
 		Vector3[] rest = filter.mesh.vertices;
+		MeshCollider previous = null;
 		for (int frame = 1; frame <= 4; frame++)
 		{
 			waterr.useOriginal = frame == 4;
@@ -238,7 +239,9 @@ public class JobTests
 				Assert.Equal(rest[i].y + Waves(rest[i], waterr.speed, waterr.Height, waterr.useOriginal), now[i].y, 4);
 			}
 			MeshCollider collider = filter.GetComponent<MeshCollider>();
-			Assert.Equal(frame % 2 == 1, collider != null && collider.isTrigger);
+			Assert.True(collider.isTrigger);
+			Assert.NotSame(previous, collider);
+			previous = collider;
 		}
 	}
 
@@ -252,6 +255,8 @@ public class JobTests
 		Run(2);
 		Assert.Equal(3.5f, water.speed);
 		Assert.Equal("aceleração : -0.01 speed : 3.5", water.texto.text);
+		MeshCollider collider = filter.GetComponent<MeshCollider>();
+		Assert.True(collider.isTrigger);
 		Vector3[] now = filter.mesh.vertices;
 		float b = water.balanceamento;
 		float tilt = water.rotacao;
@@ -265,6 +270,7 @@ public class JobTests
 		water.testeee = 0.5f;
 		Run(1);
 		Assert.True(water.diminu);
+		Assert.NotSame(collider, filter.GetComponent<MeshCollider>());
 		water.testeee = -0.5f;
 		float speed = water.speed;
 		Run(1, 0.1f);
