@@ -17,9 +17,8 @@ public class Clouds : MonoBehaviour
 		// is wrapped, and the movement itself comes from elsewhere.
 		if (!(transform.position.x <= 20.1f))
 		{
-			float num = -25f;
 			Vector3 position = transform.position;
-			position.x = num;
+			position.x = -25f;
 			transform.position = position;
 		}
 	}

@@ -58,17 +58,15 @@ public class Controle : MonoBehaviour
 	{
 		if (lado == "1")
 		{
-			float num = 1f;
 			Vector3 localScale = all.transform.localScale;
-			localScale.x = num;
+			localScale.x = 1f;
 			all.transform.localScale = localScale;
 		}
 		if (lado == "2")
 		{
-			float num3 = -1f;
-			Vector3 localScale2 = all.transform.localScale;
-			localScale2.x = num3;
-			all.transform.localScale = localScale2;
+			Vector3 localScale = all.transform.localScale;
+			localScale.x = -1f;
+			all.transform.localScale = localScale;
 		}
 	}
 

@@ -49,30 +49,23 @@ public class MouseLook : MonoBehaviour
 	/// </summary>
 	public virtual void recebeX(string x)
 	{
-		float num = default(float);
-		num = UnityBuiltins.parseFloat(x);
-		xTouch = (int)Mathf.Floor(num);
+		xTouch = (int)Mathf.Floor(UnityBuiltins.parseFloat(x));
 	}
 
 	public virtual void recebeY(string y)
 	{
-		float num = default(float);
-		num = UnityBuiltins.parseFloat(y);
-		yTouch = (int)Mathf.Floor(num);
+		yTouch = (int)Mathf.Floor(UnityBuiltins.parseFloat(y));
 	}
 
 	public virtual void perform(string boo)
 	{
-		int num = default(int);
 		if (boo == "1")
 		{
-			num = 1;
-			execute = num;
+			execute = 1;
 		}
 		if (boo == "2")
 		{
-			num = 2;
-			execute = num;
+			execute = 2;
 		}
 	}
 
