@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable]
 public class Waterr : MonoBehaviour
@@ -22,10 +21,10 @@ public class Waterr : MonoBehaviour
 	{
 		// Accessing .mesh gives this object its own mesh copy, so the wave does not alter the
 		// shared asset.
-		Mesh mesh = ((MeshFilter)GetComponent(typeof(MeshFilter))).mesh;
+		Mesh mesh = GetComponent<MeshFilter>().mesh;
 		// The first frame stores the rest vertex positions. Every later frame offsets from them,
 		// so waves never build up.
-		if (RuntimeServices.op_Equality(baseHeight, null))
+		if (baseHeight == null)
 		{
 			baseHeight = mesh.vertices;
 		}
@@ -49,11 +48,11 @@ public class Waterr : MonoBehaviour
 		mesh.vertices = array;
 		mesh.RecalculateNormals();
 		// The old collider goes at once, so a new one is added every frame with this frame's shape.
-		DestroyImmediate((MeshCollider)GetComponent(typeof(MeshCollider)));
-		MeshCollider meshCollider = (MeshCollider)GetComponent(typeof(MeshCollider));
+		DestroyImmediate(GetComponent<MeshCollider>());
+		MeshCollider meshCollider = GetComponent<MeshCollider>();
 		if (meshCollider == null)
 		{
-			meshCollider = (MeshCollider)gameObject.AddComponent(typeof(MeshCollider));
+			meshCollider = gameObject.AddComponent<MeshCollider>();
 			meshCollider.isTrigger = true;
 		}
 	}

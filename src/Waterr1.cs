@@ -72,8 +72,8 @@ public class Waterr1 : MonoBehaviour
 		}
 		texto.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("aceleração : ", aceleracao), " speed : "), speed);
 		balanceamento = -rotacao;
-		Mesh mesh = ((MeshFilter)GetComponent(typeof(MeshFilter))).mesh;
-		if (RuntimeServices.op_Equality(baseHeight, null))
+		Mesh mesh = GetComponent<MeshFilter>().mesh;
+		if (baseHeight == null)
 		{
 			baseHeight = mesh.vertices;
 		}
@@ -162,11 +162,11 @@ public class Waterr1 : MonoBehaviour
 		}
 		mesh.vertices = array;
 		mesh.RecalculateNormals();
-		DestroyImmediate((MeshCollider)GetComponent(typeof(MeshCollider)));
-		MeshCollider meshCollider = (MeshCollider)GetComponent(typeof(MeshCollider));
+		DestroyImmediate(GetComponent<MeshCollider>());
+		MeshCollider meshCollider = GetComponent<MeshCollider>();
 		if (meshCollider == null)
 		{
-			meshCollider = (MeshCollider)gameObject.AddComponent(typeof(MeshCollider));
+			meshCollider = gameObject.AddComponent<MeshCollider>();
 			meshCollider.isTrigger = true;
 		}
 	}

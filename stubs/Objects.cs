@@ -69,6 +69,11 @@ public class GameObject : Object
 		return component;
 	}
 
+	public T AddComponent<T>() where T : Component
+	{
+		return (T)AddComponent(typeof(T));
+	}
+
 	public Component GetComponent(Type type)
 	{
 		return components.Find(type.IsInstanceOfType);
@@ -98,11 +103,6 @@ public class Component : Object
 	public Transform transform
 	{
 		get { return gameObject.transform; }
-	}
-
-	public Component GetComponent(Type type)
-	{
-		return gameObject.GetComponent(type);
 	}
 
 	public T GetComponent<T>() where T : Component

@@ -7,11 +7,6 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		public static bool op_Equality(object left, object right)
-		{
-			return Equals(left, right);
-		}
-
 		public static string op_Addition(string left, object right)
 		{
 			return left + Convert.ToString(right, CultureInfo.InvariantCulture);

@@ -250,7 +250,7 @@ public class JobTests
 	{
 		MeshFilter filter = Water(typeof(Waterr1));
 		Waterr1 water = filter.GetComponent<Waterr1>();
-		water.texto = filter.gameObject.AddComponent(typeof(GUIText)) as GUIText;
+		water.texto = filter.gameObject.AddComponent<GUIText>();
 		water.testeee = -0.01f;
 		Run(2);
 		Assert.Equal(3.5f, water.speed);
@@ -282,7 +282,7 @@ public class JobTests
 	{
 		MeshFilter filter = Water(typeof(Waterr1));
 		Waterr1 water = filter.GetComponent<Waterr1>();
-		water.texto = filter.gameObject.AddComponent(typeof(GUIText)) as GUIText;
+		water.texto = filter.gameObject.AddComponent<GUIText>();
 		water.qualxy = 3;
 		Input.keyDown = KeyCode.Space;
 		string printed = Printed(() => Run(1));
