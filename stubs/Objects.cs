@@ -74,14 +74,9 @@ public class GameObject : Object
 		return (T)AddComponent(typeof(T));
 	}
 
-	public Component GetComponent(Type type)
-	{
-		return components.Find(type.IsInstanceOfType);
-	}
-
 	public T GetComponent<T>() where T : Component
 	{
-		return (T)GetComponent(typeof(T));
+		return components.OfType<T>().FirstOrDefault();
 	}
 
 	/// <summary>Calls the method on each script of this object that has it; false where none has.</summary>
